@@ -36,6 +36,7 @@ namespace SqlLoginConstruct
             // characters.
             Console.WriteLine(securePassword.ToString());
 
+            c1.Disconnect();
             c1 = new ServerConnection("dbserver.example", username, securePassword);
             Console.WriteLine(c1.Password);
 
