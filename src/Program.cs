@@ -3,8 +3,6 @@ using System.Security;
 
 namespace SqlLoginConstruct
 {
-	using System;
-
 	using Microsoft.SqlServer.Management.Common;
 
 	internal class Program
