@@ -9,10 +9,9 @@ namespace SqlLoginConstruct
     {
         private static void Main(string[] args)
         {
-	        var x1 = typeof (char[]);
 	        // Arrays derive from System.Array, a reference type, so this prints False even though
 	        // char is a value type.
-	        Console.WriteLine(x1.IsSubclassOf(typeof(ValueType)));
+	        Console.WriteLine(typeof(char[]).IsSubclassOf(typeof(ValueType)));
 	        var username = "Bob";
 	        var password = "P@ssw0rd";
             var c1 = new ServerConnection("dbserver.example",username, password);
